@@ -1,5 +1,4 @@
 using System;
-using ZPStudio.Graph;
 using UnityEngine;
 
 [Serializable]

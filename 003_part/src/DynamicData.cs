@@ -4,6 +4,14 @@ using System.Collections.Generic;
 using UnityEngine;
 using ZPStudio.Management;
 
+public class DynamicData
+{
+    /// <summary>
+    /// Metres run in the current race.
+    /// </summary>
+    public static float RunDistance;
+}
+
 public class Swipe
 {
     public Vector3 end;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Howin.Runtime.MapRandom;
 
 public class Getrainbow_Scene_Spc : MonoBehaviour
 {

@@ -1,0 +1,5 @@
+public enum RoadShoulderMeshGeneratorType
+{
+    None = 0,
+    Default = 1
+}

@@ -1,0 +1,6 @@
+public class SegmentSequence : Segment
+{
+    public SegmentSequence() : base(SegmentType.Sequence)
+    {
+    }
+}

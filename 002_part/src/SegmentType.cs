@@ -1,0 +1,5 @@
+public enum SegmentType
+{
+    None = 0,
+    Sequence = 1
+}

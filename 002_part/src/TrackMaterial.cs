@@ -1,0 +1,4 @@
+public class TrackMaterial
+{
+    public RoadShoulderTextureAttribute roadShoulderTexture = new RoadShoulderTextureAttribute();
+}

@@ -1,0 +1,6 @@
+namespace MapRandom
+{
+    public enum BrokenLineType
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ZPStudio
+{
+    public enum BuffPropType
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Howin.Runtime
+{
+    [System.Serializable]
+    public class HowinXMLItemInfo
+    {
+    }
+}

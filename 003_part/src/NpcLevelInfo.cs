@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace ZPStudio.Management
+{
+    /// <summary>
+    /// Marks one NPC racer on the NPC info object.
+    /// </summary>
+    public class NpcLevelInfo : MonoBehaviour
+    {
+    }
+}

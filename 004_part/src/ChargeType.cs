@@ -1,0 +1,9 @@
+public enum ChargeType
+{
+	NONE,
+	ITEM,
+	MULTIPLE,
+	UPGRADE,
+	ONEKEY_UPGRADE,
+	ALL
+}

@@ -1,0 +1,5 @@
+public enum ItemID
+{
+	Gold = 1,
+	Diamond = 2
+}

@@ -1,0 +1,6 @@
+public interface OnConfirmPaymentListener
+{
+	void OnConfirm ();
+
+	void OnCancel ();
+}

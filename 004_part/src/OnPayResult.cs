@@ -1,0 +1,1 @@
+public delegate void OnPayResult (int requestCode, int resultCode, int chargeId, bool isItemAdd);
