@@ -62,7 +62,7 @@ namespace UnityEngine
 		public static float Angle(Quaternion a, Quaternion b)
 		{
 			float d = Math.Min(Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w), 1f);
-			return (float)(2 * Math.Acos(d)) * Mathf.Rad2Deg;
+			return d > 1 - 1e-6f ? 0 : (float)(2 * Math.Acos(d)) * Mathf.Rad2Deg;
 		}
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
