@@ -121,7 +121,7 @@ namespace Tests
 			pm.RegisterCostCurrencyCallback(cost);
 			pm.StartBuyItem(8, (int)ItemID.Gold, 200, Cb);
 			Assert.Equal("8,Gold,200,金币不足，是否花费2元购买200金币", cost.asked);
-			Assert.EndsWith(",-9,101,False", results.Single());
+			Assert.Equal("8,-9,101,False", results.Single());
 			Assert.Equal(("", "False,101,200", 0), (Paid, calls.Single(), Pays.chargeCount));
 			cost.answer = true;
 			pm.StartBuyItem(9, ItemID.Gold, 200);

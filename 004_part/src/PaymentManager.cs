@@ -301,6 +301,8 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 			if (mCostCurrencyCallback != null) {
 				Item itme = ItemManager.instance.GetItem (itemId);
 				string content = itme.name + "不足，是否花费" + configs [curInfo.chargeId].money + "元购买" + configs [curInfo.chargeId].count + itme.name;
+				// A refusal cancels this request, so its code is the one reported.
+				this.requestCode = requestCode;
 				mCostCurrencyCallback.OnCost (requestCode, itemId, nums, content, delegate(bool result) {
 					if (result) {
 						if (CheckCanPay ())
