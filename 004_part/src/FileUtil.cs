@@ -10,9 +10,18 @@ public class FileUtil
 {
 	private static Dictionary<string, Action<string>> upgradeCallbacks = new Dictionary<string, Action<string>> ();
 
+	/// <summary>
+	/// The player's copy where there is one, else the shipped file.
+	/// </summary>
+	private static string getCfgPath (string name)
+	{
+		string path = PathConfig.getFilePath (ConfigType.Account, name, true);
+		return File.Exists (path) ? path : PathConfig.getFilePath (ConfigType.Account, name, false);
+	}
+
 	public static bool HasCfg (string name)
 	{
-		return File.Exists (PathConfig.getFilePath (ConfigType.Account, name, true)) || File.Exists (PathConfig.getFilePath (ConfigType.Account, name, false));
+		return File.Exists (getCfgPath (name));
 	}
 
 	/// <summary>
@@ -20,10 +29,7 @@ public class FileUtil
 	/// </summary>
 	public static bool loadConfig<T> (string name, ref T info)
 	{
-		string path = PathConfig.getFilePath (ConfigType.Account, name, true);
-		if (!File.Exists (path)) {
-			path = PathConfig.getFilePath (ConfigType.Account, name, false);
-		}
+		string path = getCfgPath (name);
 		if (!File.Exists (path)) {
 			return true;
 		}
