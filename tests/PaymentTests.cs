@@ -134,6 +134,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ARegisteredConfirmationIsShownFirstAndPaysOnlyWhenConfirmed()
+		{
+			Boot();
+			OnConfirmPaymentListener dialog = null;
+			pm.RegisterCallBack(l => dialog = l);
+			pm.StartPayment(103, 21, Cb);
+			Assert.Same(pm, dialog);
+			Assert.Equal("", Paid);
+			pm.StartPayment(104, 20, Cb);
+			dialog.OnConfirm();
+			Run(0.02f);
+			Assert.Equal("103", Paid);
+			Assert.Equal("21,-1,103,False", results.Single());
+			dialog = null;
+			pm.StartPayment(104, 22);
+			dialog.OnCancel();
+			Assert.Equal(("103", "22,-9,104,False", 1), (Paid, results.Last(), Pays.chargeCount));
+			PlayerUtils.Save("ChannelId", "0001582");
+			dialog = null;
+			pm.StartPayment(105, 23);
+			Assert.Null(dialog);
+			Assert.Equal("103,105", Paid);
+		}
+
+		[Fact]
 		public void PriceLookUpsAnswerFromTheShippedTables()
 		{
 			Boot();

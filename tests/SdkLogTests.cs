@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -17,15 +19,25 @@ namespace Tests
 		}
 
 		[Fact]
-		public void StartStepIsNeededOncePerSavedFlag()
+		public void StepsReachTheLogSdkAndTheStartStepIsNeededOncePerSavedFlag()
 		{
 			PlayerUtils.Save("appLog", "2");
 			DevieceLogManager log = Add<DevieceLogManager>("DevieceLogManager");
+			Add<PaymentManager>("PaymentManager");
 			Assert.True(log.NeedSendStep());
+			log.SendEnterGameStep();
+			log.SendLoadingStart();
+			log.SendLoadingFinish();
+			log.SendLoadingGameStep();
 			log.SendStartGameStep();
+			log.SendFinish();
+			Assert.Equal("4,5,1,2,3,14,15,13", string.Join(",", Regex.Matches(Printed, @"LogAPI\.sendStepLog\(226, (\d+)\)").Select(m => m.Groups[1].Value)));
 			Assert.False(log.NeedSendStep());
 			PlayerUtils.Save("appLog", "3");
 			Assert.True(log.NeedSendStep());
+			Application.platform = RuntimePlatform.WindowsEditor;
+			log.SendFinish();
+			Assert.Equal(8, Regex.Matches(Printed, "sendStepLog").Count);
 		}
 
 		[Fact]

@@ -26,6 +26,14 @@ public class DevieceLogManager : MonoBehaviour
  
     public void sendStepLog(int step)
     {
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            if (mCls == null)
+            {
+                mCls = new AndroidJavaClass("com.dorteza.gamecenter.sdk.offline.api.LogAPI");
+            }
+            mCls.CallStatic("sendStepLog", appId, step);
+        }
     }
 
     public bool NeedSendStep()

@@ -425,6 +425,13 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 		}
 		this.requestCode = requestCode;
 		isStartPaying = true;
+		if (!force && mPaymentCallBack != null && !ShowPriceInfoInPayConfirm ()) {
+			mLastRecord.chargeId = chargeId;
+			mLastRecord.requestCode = requestCode;
+			mLastRecord.flag = flag;
+			mPaymentCallBack (this);
+			return;
+		}
 		paymentSdk.startPayment (chargeId);
 	}
 
