@@ -62,7 +62,8 @@ namespace UnityEngine
 		internal bool destroyed;
 		public virtual string name { get { return _name; } set { _name = value; } }
 
-		static bool Alive(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
+		// As in Unity, a component made with new rather than AddComponent has no object and reads as null.
+		static bool Alive(Object o) { return !ReferenceEquals(o, null) && !o.destroyed && !(o is Component && ((Component)o).owner == null); }
 		public static implicit operator bool(Object o) { return Alive(o); }
 		public static bool operator ==(Object a, Object b) { return Alive(a) || Alive(b) ? ReferenceEquals(a, b) : true; }
 		public static bool operator !=(Object a, Object b) { return !(a == b); }

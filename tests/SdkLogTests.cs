@@ -22,8 +22,9 @@ namespace Tests
 		public void StepsReachTheLogSdkAndTheStartStepIsNeededOncePerSavedFlag()
 		{
 			PlayerUtils.Save("appLog", "2");
-			DevieceLogManager log = Add<DevieceLogManager>("DevieceLogManager");
+			// The payment manager wakes first, as in the boot scene, and still sends its steps.
 			Add<PaymentManager>("PaymentManager");
+			DevieceLogManager log = Add<DevieceLogManager>("DevieceLogManager");
 			Assert.True(log.NeedSendStep());
 			log.SendEnterGameStep();
 			log.SendLoadingStart();

@@ -57,8 +57,8 @@ public class UINumber : MonoBehaviour
 			// m_stringName is a format string whose {0} receives the digit character.
 			ImageUtil.SetSprite(this.m_listSprite[i], string.Format(this.m_stringName, number[i]));
 			this.m_listSprite[i].SetNativeSize();
-			this._width += this.m_listSprite[0].rectTransform.sizeDelta.x;
-			this._height = Mathf.Max(this.m_listSprite[0].rectTransform.sizeDelta.y, this._height);
+			this._width += this.m_listSprite[i].rectTransform.sizeDelta.x;
+			this._height = Mathf.Max(this.m_listSprite[i].rectTransform.sizeDelta.y, this._height);
 		}
 		// Surplus images are hidden, not destroyed, so later calls reuse them.
 		for (int i = number.Length; i < this.m_listSprite.Count; i++)

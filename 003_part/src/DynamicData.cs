@@ -139,11 +139,13 @@ public class TimeScaleManager : MonoBehaviour
             // Lerp moves a fixed fraction of the remaining gap each frame, not over _time seconds.
             // With tweenTime 0.5, a gap of 1 falls to 0.5, then 0.25, and so on. Values of 1 or
             // more land on the target at once, and 0 never moves.
+            float lastScale = Time.timeScale;
             Time.timeScale = Mathf.Lerp(Time.timeScale, this.targetScale, this.tweenTime);
-            // Exact float equality can take many frames to reach, so isStart may stay true for a
-            // while after the change is no longer visible.
-            if (Time.timeScale == this.targetScale)
+            // Float rounding can leave a step that no longer moves short of the target; it then
+            // lands on the target.
+            if (Time.timeScale == this.targetScale || (Time.timeScale == lastScale && this.tweenTime > 0f))
             {
+                Time.timeScale = this.targetScale;
                 this.isStart = false;
             }
         }

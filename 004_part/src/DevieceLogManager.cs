@@ -18,7 +18,7 @@ public class DevieceLogManager : MonoBehaviour
         {
             if (_instance == null)
             {
-                _instance = new DevieceLogManager();
+                _instance = new GameObject("DevieceLogManager").AddComponent<DevieceLogManager>();
             }
             return _instance;
         }

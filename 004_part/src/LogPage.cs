@@ -13,7 +13,7 @@ public class LogPage : MonoBehaviour
 		{
 			Debug.LogError(base.name + " 的界面ID设置为非正数，请检查预制体脚本设置");
 		}
-		else
+		else if (LogPageManager.Instance != null)
 		{
 			LogPageManager.Instance.Add(pageId);
 		}
@@ -26,7 +26,7 @@ public class LogPage : MonoBehaviour
 			return;
 		}
 		// Off mobile, Instance can be null, so skip rather than throw.
-		if (Application.isEditor && LogPageManager.Instance == null)
+		if (LogPageManager.Instance == null)
 		{
 			return;
 		}

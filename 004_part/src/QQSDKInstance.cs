@@ -34,7 +34,7 @@ public class QQSDKInstance : SDKInstance
 	{
 	}
 	/// <summary>
-	/// Does not use mJavaClass and builds a new Java class on every call.
+	/// Does not use mJavaClass; builds a new Java class on every call and releases it.
 	/// </summary>
 	public override void Login()
 	{
@@ -49,7 +49,7 @@ public class QQSDKInstance : SDKInstance
 				Jc.CallStatic("getAward",
 				currentActivity);
 			}
-
+			Jc.Dispose();
 		}
 
 	}
