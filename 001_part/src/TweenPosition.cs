@@ -10,7 +10,7 @@ public class TweenPosition : MonoBehaviour
 	public float delayTime = 0;
 	public Vector3 m_vec3From = new Vector3 (0, -1280);
 	public float duration = 0.8f;
-	Vector3 m_vec3 = Vector3.zero;
+	Vector3 m_vec3Position = Vector3.zero;
 
 	public void OnEnable ()
 	{
@@ -19,8 +19,8 @@ public class TweenPosition : MonoBehaviour
 
 	public void Awake ()
 	{
-		if (m_vec3 == Vector3.zero) {
-			m_vec3 = transform.localPosition;
+		if (m_vec3Position == Vector3.zero) {
+			m_vec3Position = transform.localPosition;
 		}
 	}
 
@@ -28,7 +28,7 @@ public class TweenPosition : MonoBehaviour
 	{
 		// Restore first, because From() moves from m_vec3From back to whatever position is
 		// current.
-		transform.localPosition = m_vec3;
+		transform.localPosition = m_vec3Position;
 		// Pausing halts any earlier tween that has this id.
 		DOTween.Pause (this);
 		transform.DOLocalMove (m_vec3From, duration).SetEase (Ease.OutElastic).SetDelay (delayTime).From ().OnComplete (()=>{m_eventComplete.Invoke();}).OnStart (()=>{m_eventStart.Invoke();}).SetId (this);

@@ -16,13 +16,13 @@ internal class UIBufferHelper : MonoBehaviour
 
 	public void DestroyObject(GameObject obj, Object key, float duration)
 	{
-		StartCoroutine(DestroyObject1(obj, key, duration));
+		StartCoroutine(DestroyObjectAfterDelay(obj, key, duration));
 	}
 
 	/// <summary>
 	/// Waits the given seconds, then pools the object as the immediate overload does.
 	/// </summary>
-	private IEnumerator DestroyObject1(GameObject obj, Object key, float duration)
+	private IEnumerator DestroyObjectAfterDelay(GameObject obj, Object key, float duration)
 	{
 		yield return new WaitForSeconds(duration);
 		DestroyObject(obj, key);

@@ -15,9 +15,9 @@ public class UILevelStar : MonoBehaviour
 	/// <summary>
 	/// Stars below the clamped count are filled, those below other are extra, the rest empty.
 	/// </summary>
-	public void init(int var, int other = 0)
+	public void init(int count, int other = 0)
 	{
-		m_bloodNumber = Mathf.Clamp(var, 0, m_listBlood.Count);
+		m_bloodNumber = Mathf.Clamp(count, 0, m_listBlood.Count);
 		m_bloodOther = other;
 		for (int i = 0; i < m_listBlood.Count; i++)
 		{

@@ -66,14 +66,14 @@ public class UINumber : MonoBehaviour
 			this.m_listSprite[i].gameObject.SetActive(false);
 		}
 		// With width 100 and anchor.x 0.5, the row starts at -50 and is centred on the origin.
-		float num = -this._width * this.m_anchor.x;
+		float left = -this._width * this.m_anchor.x;
 		// With height 40, anchor.y 0 gives y 20 and anchor.y 1 gives y -20.
 		float y = this._height / 2f - this._height * this.m_anchor.y;
 		for (int i = 0; i < number.Length; i++)
 		{
 			// Each image is centred half its width past the right edge of the previous one.
-			this.m_listSprite[i].transform.localPosition = new Vector3(num + this.m_listSprite[i].preferredWidth / 2f, y);
-			num = this.m_listSprite[i].transform.localPosition.x + this.m_listSprite[i].preferredWidth / 2f;
+			this.m_listSprite[i].transform.localPosition = new Vector3(left + this.m_listSprite[i].preferredWidth / 2f, y);
+			left = this.m_listSprite[i].transform.localPosition.x + this.m_listSprite[i].preferredWidth / 2f;
 		}
 	}
 }
