@@ -15,28 +15,28 @@ public class RoadShoulderMeshGenerator : IDataSerializable
     /// </summary>
     public void GenerateMesh(MeshBuilder builder, TrackPoint[] trackPoints, TrackMaterial trackMaterial, TrackChunk chunk, TrackChunk lastChunk)
     {
-        RoadShoulderMeshGenerator lastSidewallMeshGenerator = null;
+        RoadShoulderMeshGenerator lastRoadShoulderMeshGenerator = null;
         // The first chunk has no previous chunk, so only the start hook runs.
         if (lastChunk != null)
-            lastSidewallMeshGenerator = lastChunk.roadShoulderMeshGenerator;
+            lastRoadShoulderMeshGenerator = lastChunk.roadShoulderMeshGenerator;
 
-        RoadShoulderMeshGenerator newSidewallMeshGenerator = this;
+        RoadShoulderMeshGenerator newRoadShoulderMeshGenerator = this;
         // Compares instances by reference, so two separate generators of the same type still count
         // as a change.
-        if (lastSidewallMeshGenerator != newSidewallMeshGenerator)
+        if (lastRoadShoulderMeshGenerator != newRoadShoulderMeshGenerator)
         {
-            if (lastSidewallMeshGenerator != null)
-                lastSidewallMeshGenerator.OnEndGeneratorType(newSidewallMeshGenerator, builder, trackPoints, trackMaterial, chunk);
+            if (lastRoadShoulderMeshGenerator != null)
+                lastRoadShoulderMeshGenerator.OnEndGeneratorType(newRoadShoulderMeshGenerator, builder, trackPoints, trackMaterial, chunk);
 
-            newSidewallMeshGenerator.OnStartGeneratorType(lastSidewallMeshGenerator, builder, trackPoints, trackMaterial, chunk);
+            newRoadShoulderMeshGenerator.OnStartGeneratorType(lastRoadShoulderMeshGenerator, builder, trackPoints, trackMaterial, chunk);
         }
 
         // Calls the protected four-argument overload, which subclasses override to emit the
         // shoulder geometry.
         GenerateMesh(builder, trackPoints, trackMaterial, chunk);
     }
-    protected virtual void OnStartGeneratorType(RoadShoulderMeshGenerator lastSidewallMeshGenerator, MeshBuilder builder, TrackPoint[] trackPoints, TrackMaterial trackMaterial, TrackChunk chunk) { }
-    protected virtual void OnEndGeneratorType(RoadShoulderMeshGenerator newSidewallMeshGenerator, MeshBuilder builder, TrackPoint[] trackPoints, TrackMaterial trackMaterial, TrackChunk chunk) { }
+    protected virtual void OnStartGeneratorType(RoadShoulderMeshGenerator lastRoadShoulderMeshGenerator, MeshBuilder builder, TrackPoint[] trackPoints, TrackMaterial trackMaterial, TrackChunk chunk) { }
+    protected virtual void OnEndGeneratorType(RoadShoulderMeshGenerator newRoadShoulderMeshGenerator, MeshBuilder builder, TrackPoint[] trackPoints, TrackMaterial trackMaterial, TrackChunk chunk) { }
     /// <summary>
     /// The base class emits nothing, so type None produces no shoulder.
     /// </summary>

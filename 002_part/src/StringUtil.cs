@@ -7,9 +7,7 @@ public class StringUtil
 
     public static string EncodeTo64(byte[] toEncode)
     {
-        string returnValue = System.Convert.ToBase64String(toEncode);
-
-        return returnValue;
+        return System.Convert.ToBase64String(toEncode);
     }
 
     /// <summary>
