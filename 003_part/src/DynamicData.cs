@@ -66,8 +66,8 @@ public class Test : MonoBehaviour
         GUI.skin = this.skin;
         // This pushes the distance label halfway down the screen.
         GUILayout.Space(Screen.height * 0.5f);
-        GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-        GUILayout.Label("米数:" + DynamicData.RunDistance, new GUILayoutOption[0]);
+        GUILayout.BeginHorizontal();
+        GUILayout.Label("米数:" + DynamicData.RunDistance);
         GUILayout.EndHorizontal();
     }
 
