@@ -71,8 +71,7 @@ public class LogPageManager : MonoBehaviour
 					_instance = UnityEngine.Object.FindObjectOfType<LogPageManager>();
 					if (_instance == null)
 					{
-						GameObject gameObject = new GameObject("LogPageManager");
-						_instance = gameObject.AddComponent<LogPageManager>();
+						_instance = new GameObject("LogPageManager").AddComponent<LogPageManager>();
 					}
 				}
 				else
@@ -147,7 +146,7 @@ public class LogPageManager : MonoBehaviour
 			{
 				return;
 			}
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
+			Dictionary<string, object> pageLog = new Dictionary<string, object>();
 			Dictionary<int, int>.KeyCollection.Enumerator enumerator = caching.Keys.GetEnumerator();
 			string data = "";
 			while (enumerator.MoveNext())
@@ -156,13 +155,13 @@ public class LogPageManager : MonoBehaviour
 				data = data + enumerator.Current + "_" + caching[enumerator.Current] + ",";
 			}
 			data = data.Substring(0, data.Length - 1);
-			dictionary["logid"] = logId;
-			dictionary["data"] = data;
-			string json = Json.Serialize(dictionary);
+			pageLog["logid"] = logId;
+			pageLog["data"] = data;
+			string json = Json.Serialize(pageLog);
 			if (mLogCls != null)
 			{
 				Debug.Log("界面展示日志:" + json);
-				mLogCls.CallStatic("sendPageLogT", 10, json, "");
+				mLogCls.CallStatic("sendPageLogT", logId, json, "");
 			}
 			// Cleared even without a log class, so counts never grow off Android.
 			caching.Clear();

@@ -33,7 +33,7 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 	 * value : chargineId的list集合
 	 */
 	private Dictionary<int, List<int>> chargeTypeToChageIdMap = new Dictionary<int, List<int>>();
-	private Dictionary<string, ChargeItem> tagsToChargeIdMap = new Dictionary<string, ChargeItem>();
+	private Dictionary<string, ChargeItem> tagToChargeItemMap = new Dictionary<string, ChargeItem>();
 
 	private Dictionary<int, chargeConfig> configs = new Dictionary<int, chargeConfig>();
 
@@ -174,7 +174,7 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 			int count = confs.Count;
 			chargeIdToInfoMap.Clear ();
 			chargeTypeToChageIdMap.Clear ();
-			tagsToChargeIdMap.Clear ();
+			tagToChargeItemMap.Clear ();
 			for (int i = 0; i < count; i++) {
 				ChargeItemTmp tmp = confs [i];
 				if (tmp != null) {
@@ -185,8 +185,8 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 					if (!chargeTypeToChageIdMap.ContainsKey ((int)ChargeType.ALL)) {
 						chargeTypeToChageIdMap.Add ((int)ChargeType.ALL, new List<int> ());
 					}
-					if (!tagsToChargeIdMap.ContainsKey (info.tag)) {
-						tagsToChargeIdMap.Add (info.tag, info);
+					if (!tagToChargeItemMap.ContainsKey (info.tag)) {
+						tagToChargeItemMap.Add (info.tag, info);
 					}
 					chargeIdToInfoMap.Add (info.id, info);
 					chargeTypeToChageIdMap[info.type].Add (info.id);
@@ -253,7 +253,7 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 			return false;
 		payCallback = callback;
 		ChargeItem item;
-		tagsToChargeIdMap.TryGetValue (tag, out item);
+		tagToChargeItemMap.TryGetValue (tag, out item);
 		if (item == null) {
 			return false;
 		} else {
@@ -400,8 +400,8 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 	public ChargeItem FindChargeItemByTag (string tag)
 	{
 
-		if (tagsToChargeIdMap.ContainsKey (tag)) {
-			return tagsToChargeIdMap [tag];
+		if (tagToChargeItemMap.ContainsKey (tag)) {
+			return tagToChargeItemMap [tag];
 		}
 		return null;
 	}
@@ -501,7 +501,6 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 			}
 			
 			ChargeItemContent content = null;
-			chargeConfig conf = null;
 			if (iInfo != null && iInfo.content != null) {
 				chargeCount = iInfo.content.Count;
 				for (int i = 0; i < chargeCount; i++) {
@@ -524,7 +523,7 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 					}
 				}
 			}
-			return conf;
+			return null;
 		}
     }
 
@@ -617,13 +616,12 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 	/// <returns>true, 存在</returns>
 	public bool HasChargeForTag (string tag)
 	{
-		return tagsToChargeIdMap.ContainsKey (tag);
+		return tagToChargeItemMap.ContainsKey (tag);
 	}
 
 	public bool HasChargeInfo (ChargeType type, ItemID itemId, int count)
 	{
-		ChargeItem chargeInfo = null;
-		chargeInfo = findNearestChargeItem ((int)itemId, count, type);
+		ChargeItem chargeInfo = findNearestChargeItem ((int)itemId, count, type);
 		if (chargeInfo != null) {
 			switch (type) {
 			case ChargeType.ITEM:
@@ -682,8 +680,8 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 		case ChargeType.ITEM:
 			break;
 		case ChargeType.MULTIPLE:
-			if (tagsToChargeIdMap.ContainsKey (tag)) {
-				itemContent = tagsToChargeIdMap [tag].content [0];
+			if (tagToChargeItemMap.ContainsKey (tag)) {
+				itemContent = tagToChargeItemMap [tag].content [0];
 			}
 			break;
 		case ChargeType.ONEKEY_UPGRADE:
@@ -936,7 +934,7 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 	{
 		if (!CheckCanPay ())
 			return;
-		curItem = tagsToChargeIdMap [tag];
+		curItem = tagToChargeItemMap [tag];
 		curInfo = new ChargeItemContent ();
 		if (curItem.content == null || curItem.content.Count == 0) {
 			Debug.LogError ("计费表里面没有配置大额计费点信息！");
@@ -950,7 +948,7 @@ public class PaymentManager : MonoBehaviour, OnConfirmPaymentListener {
 	public bool HasLargeCharge(string tag){
 		if(!string.IsNullOrEmpty(tag)){
 			ChargeItem item;
-			tagsToChargeIdMap.TryGetValue (tag, out item);
+			tagToChargeItemMap.TryGetValue (tag, out item);
 			if(item==null || item.content==null || item.content.Count==0){
 				return false;
 			}else{
